@@ -4,7 +4,9 @@ public class GateGUI : MonoBehaviour {
 	public string label;
 	public GameObject obstacle;
 	// Use this for initialization
-	void Start () {}
+	void Start () {
+		label = obstacle.GetComponent<AbstractObstacle>().getLabel();
+	}
 	
 	// Update is called once per frame
 	void Update () {
