@@ -13,6 +13,7 @@ public static class Program {
 	}
 
 	public static void Start() {
+		Input.held.Clear();
 		Application.levelLoader = Build;
 		Application.LoadLevel(0);
 		Application.RunFrame();
