@@ -63,8 +63,7 @@ public class PlayerControls : MonoBehaviour {
 				// fails.
 				gameOver = !obstacle.canPass(value);
 				value = obstacle.modifyValue(value);
-				Vector3 dest = obstacle.getDestination();
-				destination = new Vector3(dest.x,dest.y,dest.z);
+				destination = obstacle.getDestination();
 				autoTravel = true;
 			}
 		}
